@@ -44,8 +44,10 @@ public class Check : MonoBehaviour {
 	}
 
 	public void ShowMyAd() {
-		// The result is dropped, and neither menu changes here.
-		IsAppInstalled ("com.example.app");
-		
+		// While the app isn't installed, its house ad shows in place of the store menu.
+		if (!IsAppInstalled ("com.example.app")) {
+			myad_menu.SetActive(true);
+			store_menu.SetActive(false);
+		}
 	}
 }
