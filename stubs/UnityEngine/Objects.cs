@@ -21,6 +21,7 @@ namespace UnityEngine {
 			}
 			GameObject go = obj as GameObject;
 			if (go != null) {
+				go.SetActive(false);
 				foreach (Transform child in go.transform.children.ToArray()) Destroy(child.gameObject);
 				if (go.transform.parent != null) go.transform.parent.children.Remove(go.transform);
 				Engine.objects.Remove(go);
