@@ -15,6 +15,11 @@ public class RCCCarControllerV2 : MonoBehaviour {
 	public float minEngineRPM = 1000f;
 	public float maxEngineRPM = 7000f;
 
+	/// <summary>Each race starts standing.</summary>
+	void OnEnable() {
+		speed = 0f;
+	}
+
 	void Update() {
 		float dt = Time.deltaTime;
 		float top = isNitro ? 220f : 150f;
