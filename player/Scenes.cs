@@ -281,7 +281,7 @@ public static class Scenes {
 
 		UISlider nitro = Slider("NitroSlider", hud);
 		Button("Nitro", nitro.gameObject).AddComponent<NitrousClick>();
-		Slider("Health", hud).gameObject.AddComponent<HealthBar>();
+		Slider("HealthBar", hud).gameObject.AddComponent<HealthBar>();
 		Button("Acce", hud, 0.8f, -0.8f).AddComponent<CarMainButton>();
 		Button("Break", hud, -0.8f, -0.8f).AddComponent<CarMainButton>();
 		gm.magnet_slider = Slider("MagnetSlider", hud);

@@ -47,6 +47,7 @@ public abstract class Play : IDisposable {
 
 	/// <summary>A copy that later changes to the value don't reach: collections and plain objects are copied.</summary>
 	static object Copy (object value) {
+		if (value is System.Random) return new System.Random(1);
 		if (value is Array) return ((Array)value).Clone();
 		if (value == null || value is string || value is Delegate || value is UnityEngine.Object || value.GetType().IsValueType) return value;
 		if (value is IEnumerable) return Activator.CreateInstance(value.GetType(), value);
