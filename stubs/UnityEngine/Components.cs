@@ -54,17 +54,14 @@ namespace UnityEngine {
 	}
 
 	public class Collider : Behaviour { public bool isTrigger; }
-	public class BoxCollider : Collider { public Vector3 size = Vector3.one, center; }
+	public class BoxCollider : Collider { public Vector3 size = Vector3.one; }
 	public class CapsuleCollider : Collider { }
 	public class WheelCollider : Collider { public float rpm; }
 
 	[Flags]
-	public enum RigidbodyConstraints { None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8 }
+	public enum RigidbodyConstraints { None = 0, FreezePositionY = 4, FreezePositionZ = 8 }
 
-	public class Rigidbody : Component {
-		public RigidbodyConstraints constraints;
-		public Vector3 velocity;
-	}
+	public class Rigidbody : Component { public RigidbodyConstraints constraints; }
 
 	public struct ContactPoint { public Vector3 point, normal; }
 
@@ -109,8 +106,7 @@ namespace UnityEngine {
 
 	public class ParticleEmitter : Component {
 		public bool emit;
-		public int emitted;
-		public void Emit() { emitted++; }
+		public void Emit() { }
 	}
 
 	public class Texture2D : Object { }
