@@ -145,8 +145,8 @@ namespace UnityEngine {
 	public static class SleepTimeout { public const int NeverSleep = -1; }
 
 	public static class Screen {
-		public static int width = 1280;
-		public static int height = 720;
+		public static int width;
+		public static int height;
 		public static int sleepTimeout = 0;
 	}
 
