@@ -62,9 +62,11 @@ public static class Program {
 				UILabel label = go.GetComponent<UILabel>();
 				UISlider slider = go.GetComponent<UISlider>();
 				UISprite sprite = go.GetComponent<UISprite>();
+				Animation animation = go.GetComponent<Animation>();
 				if (label != null) Console.WriteLine(go.name + ": \"" + label.text.Replace("\n", "\\n") + "\"");
 				if (slider != null) Console.WriteLine(go.name + ": " + slider.sliderValue.ToString("0.00", CultureInfo.InvariantCulture));
 				if (sprite != null) Console.WriteLine(go.name + ": " + sprite.spriteName);
+				if (animation != null && !string.IsNullOrEmpty(animation.playing)) Console.WriteLine(go.name + " plays " + animation.playing);
 			}
 			break;
 		default:

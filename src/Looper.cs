@@ -18,9 +18,9 @@ public class Looper : MonoBehaviour {
 	/// </summary>
 	int onlyone = 1;
 
-	void Start () {
-		// Static copy so DisableShield can be static; with several Loopers, the last Start wins.
-		// DisableShield throws if called before any Start.
+	void OnEnable () {
+		// Static copy so DisableShield can be static; taken each time a car is enabled for its race.
+		// DisableShield throws if called before any OnEnable.
 		static_shield = Shield;
 	}
 

@@ -33,11 +33,10 @@ public class RCCCarControllerV2 : MonoBehaviour {
 		}
 		speed = Mathf.Max(speed, 0f);
 
-		// A wreck is held by FreezePositionZ.
+		// A wreck is held by FreezePositionZ: as in the engine, its speed on that axis is 0.
 		Rigidbody rb = GetComponent<Rigidbody>();
-		if (rb == null || (rb.constraints & RigidbodyConstraints.FreezePositionZ) != RigidbodyConstraints.FreezePositionZ) {
-			transform.position = transform.position + new Vector3(0f, 0f, speed / 3.6f * dt);
-		}
+		if (rb != null && (rb.constraints & RigidbodyConstraints.FreezePositionZ) == RigidbodyConstraints.FreezePositionZ) speed = 0f;
+		transform.position = transform.position + new Vector3(0f, 0f, speed / 3.6f * dt);
 
 		currentGear = (int)(speed / 40f);
 		engineRPM = Mathf.Lerp(minEngineRPM, maxEngineRPM, (speed - currentGear * 40f) / 40f);

@@ -113,6 +113,16 @@ public class RaceTests : Play {
 	}
 
 	[Fact]
+	public void TheShieldThatRunsOutIsTheRacingCarsAfterAnotherCarRaced () {
+		GameManager.khridicar = "0|1";
+		Race();
+		Do("tap Pause", "tap Menu", "wait 2", "tap Next", "tap Key", "wait 2.5", "tap Pause", "tap Menu", "wait 2");
+		Do("tap Prev", "tap Key", "wait 2.5", "enter Shield", "wait 9");
+		Assert.True(Shown("Car0"));
+		Assert.False(Shown("ShieldEffect"));
+	}
+
+	[Fact]
 	public void MagnetCollectsTheCoinsAheadOneEach () {
 		Race();
 		Do("enter Magnet", "press Acce", "wait 7");
@@ -166,12 +176,14 @@ public class RaceTests : Play {
 		Race();
 		Do("enter Magnet", "press Acce", "wait 16");
 		Crash();
+		float crashKms = GameManager.kms;
 		Assert.False(VehicleDamage.isLive);
 		Assert.True(Shown("Blast0"));
 		Assert.Contains("Interstitial shown.", Do("wait 6"));
 		Assert.True(Shown("EndPanel") && Shown("StoreMenu"));
 		Assert.False(Shown("Car0") || Shown("RaceHUD") || Shown("AICar5"));
 		float kms = GameManager.kms;
+		Assert.InRange(kms, crashKms, crashKms + 1);
 		Assert.True(kms > 300 && GameManager.tenscore >= 3 && GameManager.coins > 100);
 		Assert.Equal("" + (int)kms, Text("EndKms"));
 		Assert.Equal("" + GameManager.tenscore, Text("EndTenScore"));
