@@ -21,9 +21,9 @@ public class Check : MonoBehaviour {
 	bool IsAppInstalled (string bundleID)
 	{
 		// This uses the Android Java bridge, so it only works in an Android player.
-		AndroidJavaClass up = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-		AndroidJavaObject ca = up.GetStatic<AndroidJavaObject>("currentActivity");
-		AndroidJavaObject packageManager = ca.Call<AndroidJavaObject>("getPackageManager");
+		using AndroidJavaClass up = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+		using AndroidJavaObject ca = up.GetStatic<AndroidJavaObject>("currentActivity");
+		using AndroidJavaObject packageManager = ca.Call<AndroidJavaObject>("getPackageManager");
 		
 		Debug.Log(" ********LaunchOtherApp ");
 		
@@ -39,6 +39,7 @@ public class Check : MonoBehaviour {
 			return false;
 		}  
 		else{
+			launchIntent.Dispose();
 			return true;
 		}
 	}

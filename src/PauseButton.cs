@@ -21,7 +21,7 @@ public class PauseButton : MonoBehaviour {
 	void Update() {
 		// Mirrors OnClick's Pause branch for the Escape key (the Android back button); keep the
 		// two in step.
-		if (gameObject.name.Contains("Pause") && Input.GetKeyDown(KeyCode.Escape)) {
+		if (gameObject.name.Contains("Pause") && GetComponent<BoxCollider>().enabled && Input.GetKeyDown(KeyCode.Escape)) {
 			// With timeScale at 0, scaled animations freeze, so pause-time animations use
 			// TimeScaleIndependentAnimation.
 			Time.timeScale = 0;

@@ -125,10 +125,11 @@ namespace UnityEngine {
 
 	/// <summary>There is no Android here: currentActivity and its package manager are plain objects,
 	/// and no launch intent is found, as for an app that isn't installed.</summary>
-	public class AndroidJavaObject {
+	public class AndroidJavaObject : IDisposable {
 		public T Call<T>(string methodName, params object[] args) where T : class {
 			return methodName == "getPackageManager" ? new AndroidJavaObject() as T : null;
 		}
+		public void Dispose() { }
 	}
 
 	public class AndroidJavaClass : AndroidJavaObject {
