@@ -3,7 +3,6 @@ using System.Collections;
 
 public class Looper : MonoBehaviour {
 
-	GameObject temp;
 	public GameObject Shield;
 	static GameObject static_shield;
 
@@ -33,10 +32,9 @@ public class Looper : MonoBehaviour {
 		try{
 			if(onlyone == 1 && collider.name.Equals("Looper")){
 				
-				temp = collider.transform.parent.parent.gameObject;
 				// The grandparent is the segment root. With loopercounter at 3 it goes to z 426;
 				// the increment below puts the next segment 142 further on.
-				temp.transform.position = new Vector3(0, 0, 142 * GameManager.loopercounter);
+				collider.transform.parent.parent.position = new Vector3(0, 0, 142 * GameManager.loopercounter);
 			     
 				GameManager.loopercounter++;
 

@@ -59,7 +59,7 @@ public class Magnet : MonoBehaviour {
 			// Casts run even without the magnet; coins are collected only while isMagnet is set.
 			if(GameManager.isMagnet){
 
-				((CapsuleCollider)hit.collider.GetComponent<CapsuleCollider>()).enabled = false;
+				hit.collider.GetComponent<CapsuleCollider>().enabled = false;
 				// The coin's parent is the object that is moved and faded.
 				CallMagnet(hit.collider.gameObject.transform.parent.gameObject);
 			}

@@ -58,7 +58,7 @@ public class VehicleGUI : MonoBehaviour {
         {
 		
 			
-			gearst = (rcc.FrontLeftWheelCollider.rpm>-10f)? (int) rcc.currentGear : -1;
+			gearst = (rcc.FrontLeftWheelCollider.rpm>-10f)? rcc.currentGear : -1;
 
 
 
@@ -71,7 +71,7 @@ public class VehicleGUI : MonoBehaviour {
             }
             else if(rcc.speed>1f)
             {
-                gear.text = ""+"R";
+                gear.text = "R";
                 gear.color = Color.red;
             }
 
