@@ -81,7 +81,7 @@ public class Magnet : MonoBehaviour {
 	
 	}
 
-	public void DestroyDiamond(GameObject a){
-		iTween.FadeTo(a, iTween.Hash("alpha", 0, "time", 0));
+	public void DestroyDiamond(GameObject go){
+		iTween.FadeTo(go, iTween.Hash("alpha", 0, "time", 0));
 	}
 }

@@ -40,16 +40,16 @@ public class ScoreTenMng : MonoBehaviour {
 	}
 
 	public static void CallAnim (float x) {
-		int a = 0;
+		int lane = 0;
 		for (int i = 0; i < 4; i ++) {
 			// Exact float match against lane positions; an x that matches no lane falls through to
 			// lane 0.
 			if (x == xlane[i]) {
-				a = i;
+				lane = i;
 				break;
 			}
 		}
-		switch (a) {
+		switch (lane) {
 		case 0 :
 			// If all five tokens are active, temp stays 0 and token 0 gets reused while it is
 			// still in flight.
