@@ -3,7 +3,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 21 to 24: the background, the characters, the items, saving and loading.</summary>
+/// <summary>The background, the characters, the items, saving and loading.</summary>
 public class MoreTests : Play {
 	[Fact]
 	public void BackgroundAndItsColliderScaleWithTheScreen () {

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 13 to 20: driving, nitro, the road, power-ups, the magnet, traffic, crashes and the pause.</summary>
+/// <summary>Driving, nitro, the road, power-ups, the magnet, traffic, crashes and the pause.</summary>
 public class RaceTests : Play {
 	void Crash () { Do("hit AICar5", "hit AICar5", "hit AICar5", "hit AICar5"); }
 
